@@ -34,15 +34,13 @@ public class SmoothFollow : MonoBehaviour
         // Frame-rate-scaled easing: at 60 fps and damping 3, the camera covers about 5% of the
         // remaining angle each frame.
         currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
-        // The smoothed height is computed but never applied; the camera sits at the target's own
-        // height.
         currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
         Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
         transform.position = target.position;
         // Places the camera `distance` units behind the target along the smoothed yaw only,
         // ignoring pitch and roll.
         transform.position -= currentRotation * Vector3.forward * distance;
-        transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+        transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
         transform.LookAt(target);
     }
 }

@@ -295,8 +295,15 @@ public class UI_Manager : MonoBehaviour {
 
 
     public void RewardedBtnclick_GamePlay() {
+        if (AdsManager.Instance.ShowRewardedVideo()) {
+            checkPointToContinue_fail();
+        }
+        else {
+            updateStatus_rewarded_status("No video available", Color.red);
+        }
     }
     public void RewardedBtnclick_Menu() {
+        Show_Rewarded_Video();
     }
 
     public void checkPointToContinue_fail() {
@@ -1246,6 +1253,12 @@ public class UI_Manager : MonoBehaviour {
 
     public void Show_Rewarded_Video()
     {
+        if (AdsManager.Instance.ShowRewardedVideo()) {
+            GameManager.instance.callIEnumeratorForCoinsADD(500);
+        }
+        else {
+            updateStatus_rewarded_status("No video available", Color.red);
+        }
     }
 
 
@@ -1268,30 +1281,47 @@ public class UI_Manager : MonoBehaviour {
     }
 
     //inAPPsss
+    // Each purchase is granted only when the store answers that it is paid.
     public void Inapp_removeads() {
-
+        if (InAppStore.Buy("removeads")) prefrences_Manager.instance.setRemoveAds_Purchased();
     }
     public void Inapp_unlockCars() {
-
+        if (InAppStore.Buy("unlockcars")) unlockCars();
     }
     public void Inapp_unlockLevelsP1() {
-
+        if (InAppStore.Buy("unlocklevelsp1")) unlockLevels(1, 12);
     }
     public void Inapp_unlockLevelsP2() {
-
+        if (InAppStore.Buy("unlocklevelsp2")) unlockLevels(13, 24);
     }
     public void Inapp_unlockallLevels() {
-
+        if (InAppStore.Buy("unlockalllevels")) unlockLevels(1, 24);
     }
     public void Inapp_pouchOfCoins() {
-
+        if (InAppStore.Buy("pouchofcoins")) GameManager.instance.callIEnumeratorForCoinsADD(5000);
     }
 
     public void Inapp_crateOfCoins() {
-
+        if (InAppStore.Buy("crateofcoins")) GameManager.instance.callIEnumeratorForCoinsADD(20000);
     }
     public void Inapp_everything() {
+        if (InAppStore.Buy("everything")) {
+            prefrences_Manager.instance.setRemoveAds_Purchased();
+            unlockCars();
+            unlockLevels(1, 24);
+        }
+    }
 
+    private void unlockCars() {
+        for (int i = 0; i < totalCarsGamePlay.Length; i++) {
+            GameManager.instance.purchaseCar(i, 0);
+        }
+    }
+
+    private void unlockLevels(int first, int last) {
+        for (int i = first; i <= last; i++) {
+            GameManager.instance.setLevelUnlock(i);
+        }
     }
 
 
