@@ -98,7 +98,7 @@ public static class Program
             lines.Add("open levels: " + string.Join(" ", ui.levelBtns.Where(b => !b.transform.Find("lock").gameObject.activeSelf)
                 .Select(b => b.name.Substring("Level".Length))));
         if (ui.garaj_Panel.activeSelf)
-            lines.Add(FormattableString.Invariant($"garage: speed {ui.speed_Garaj_Slider.value}, handling {ui.handling_Garaj_Slider.value}, brake {ui.break_Garaj_Slider.value}")
+            lines.Add(FormattableString.Invariant($"garage: {ui.totalCarsGaraj.First(c => c.activeSelf).name}, speed {ui.speed_Garaj_Slider.value}, handling {ui.handling_Garaj_Slider.value}, brake {ui.break_Garaj_Slider.value}")
                 + (ui.carLockObj.activeSelf ? ", locked, price " + ui.carPrice.text : ", owned"));
         var car = ui.selectedCar;
         if (car != null && car.activeInHierarchy)

@@ -42,6 +42,24 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void Parking_completes_only_with_all_four_wheels_in_the_spot()
+    {
+        PlayLevel(1);
+        var spot = GameObject.Find("Parking");
+        var wheels = Car.GetComponentsInChildren<WheelCollider>();
+        Slide("GearSlider", 4);
+        Engine.Send(spot, "OnTriggerEnter", Car.GetComponent<Collider>());
+        foreach (var wheel in wheels.Skip(1)) Engine.Send(spot, "OnTriggerEnter", wheel);
+        Engine.Send(spot, "OnTriggerExit", wheels[1]);
+        Engine.Send(spot, "OnTriggerEnter", wheels[0]);
+        Wait(0.1f);
+        Assert.False(Shown("Complete"));
+        Engine.Send(spot, "OnTriggerEnter", wheels[1]);
+        Wait(0.1f);
+        Assert.True(Shown("Complete"));
+    }
+
+    [Fact]
     public void Camera_button_cycles_the_car_cameras_and_wraps()
     {
         PlayLevel(1);
@@ -141,7 +159,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void Rewarded_panel_is_offered_from_level_index_five_after_a_checkpoint()
+    public void Rewarded_panel_is_offered_once_from_level_index_five_after_a_checkpoint()
     {
         Relaunch("6");
         PlayLevel(6);
@@ -156,6 +174,7 @@ public class RuleTests : GameTest
         Assert.True(Shown("Rewarded_Panel"));
         Assert.False(Shown("Fail"));
         Press("NoThanks");
+        Run("hit", "Obstacle");
         Assert.True(Shown("Fail"));
         Assert.False(Shown("Rewarded_Panel"));
     }
