@@ -40,6 +40,7 @@ public class Scene
         sound.coinSound = new AudioClip { name = "coin" };
         sound.startEngin = new AudioClip { name = "engine start" };
         sound.menuSound = new AudioClip { name = "menu music" };
+        sound.audioSourceMusic.clip = sound.menuSound;
         sound.gamePlaySound = new AudioClip { name = "gameplay music" };
         managers.AddComponent<carManager>();
 

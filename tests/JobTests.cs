@@ -381,18 +381,22 @@ public class JobTests : GameTest
     [Fact]
     public void Music_switches_and_one_shots_play_at_the_sound_volume()
     {
+        PlayerPrefs.SetFloat("musicVol", 0.7f);
+        heard.GetStringBuilder().Clear();
+        Relaunch();
+        Assert.Equal("[music: menu music at volume 0.7]", heard.ToString().Trim());
         ToMenu();
         Press("Settings");
         Slide("SoundSlider", 0.4f);
         Press("CloseSettings");
         Press("Play");
         StartLevel(1);
-        Assert.Contains("[music: gameplay music at volume 1]", heard.ToString());
+        Assert.Contains("[music: gameplay music at volume 0.7]", heard.ToString());
         Park();
         Wait(1.2f);
         Assert.Contains("[sound: coin at volume 0.4]", heard.ToString());
         Press("CompleteMenu");
         Wait(5.1f);
-        Assert.EndsWith("[music: menu music at volume 1]", heard.ToString().Trim());
+        Assert.EndsWith("[music: menu music at volume 0.7]", heard.ToString().Trim());
     }
 }

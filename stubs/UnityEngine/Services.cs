@@ -60,6 +60,13 @@ namespace UnityEngine
     {
         public float volume = 1;
         public AudioClip clip;
+        public bool playOnAwake = true;
+
+        /// <summary>Plays the clip of a play-on-awake source; at load this waits for the Start calls.</summary>
+        internal void OnEnable()
+        {
+            if (Engine.started && playOnAwake && clip != null) Play();
+        }
 
         public void Play() => Console.WriteLine(FormattableString.Invariant($"[music: {clip.name} at volume {volume:0.##}]"));
         public void PlayOneShot(AudioClip oneShot) => Console.WriteLine(FormattableString.Invariant($"[sound: {oneShot.name} at volume {volume:0.##}]"));
