@@ -737,6 +737,7 @@ public class UI_Manager : MonoBehaviour {
         timeScaleZero();
     }
     public void pause_hide() {
+        CancelInvoke("pauseads");
         timeScaleOne();
        pause_Panel.SetActive(false);
         AdsManager.Instance.HideBannerAsNative_Admob();
@@ -766,6 +767,7 @@ public class UI_Manager : MonoBehaviour {
         AdsManager.Instance.FailAd_Heyzapp_Admob_Unity_Applovin_Startapp();
     }
     public void fail_hide() {
+        CancelInvoke("failads");
         fail_Panel.SetActive(false);
         timeScaleOne();
         // The same "CameraRotate" child is turned off again when the fail panel closes.
@@ -827,6 +829,7 @@ public class UI_Manager : MonoBehaviour {
         AdsManager.Instance.CompleteAd_Unity_Admob_Applovin_StartAppIntertitial();
     }
     public void complete_hide() {
+        CancelInvoke("compAds");
         complete_Panel.SetActive(false);
         timeScaleOne();
         selectedCar.transform.Find("CameraRotate").gameObject.SetActive(false);

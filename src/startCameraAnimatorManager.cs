@@ -13,14 +13,13 @@ public class startCameraAnimatorManager : MonoBehaviour {
 
     /// <summary>
     /// Lookup by search: once the object is found active it is cached, otherwise the earlier cached
-    /// value is returned. FindObjectOfType skips inactive objects, so it can return null and the
-    /// access then throws.
+    /// value is returned. FindObjectOfType skips inactive objects, so it can return null.
     /// </summary>
     public static startCameraAnimatorManager instance
     {
         get
         {
-            if (FindObjectOfType<startCameraAnimatorManager>().gameObject.activeSelf)
+            if (FindObjectOfType<startCameraAnimatorManager>() != null && FindObjectOfType<startCameraAnimatorManager>().gameObject.activeSelf)
             {
                 Instance = FindObjectOfType<startCameraAnimatorManager>();
             }

@@ -190,6 +190,10 @@ public class JobTests : GameTest
         Assert.True(Shown("HUD"));
         Assert.True(Rcc.reverseGear);
         Assert.True(Rcc.canControl);
+        Press("Pause");
+        Press("Resume");
+        Wait(1);
+        Assert.True(Rcc.canControl);
 
         Car.transform.position = new Vector3(3, 0, 30);
         Press("Pause");

@@ -81,6 +81,8 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.invokes.Add(new Engine.Pending { owner = this, method = methodName, at = Engine.time + time, repeat = repeatRate });
 
+        public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(p => p.owner == this && p.method == methodName);
+
         public static void print(object message) => Console.WriteLine(message);
     }
 
